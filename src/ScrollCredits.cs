@@ -22,7 +22,7 @@ public class ScrollCredits : MonoBehaviour {
 		}
 
 		// Cancel quits instead of skipping, because it is checked before the general key test.
-		if (Input.GetButtonUp ("Cancel")) {
+		if (Input.GetButtonDown ("Cancel")) {
 			Application.Quit ();
 		} else if (Input.anyKeyDown) {
 			UnityEngine.SceneManagement.SceneManager.LoadScene ("Start");
