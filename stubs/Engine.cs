@@ -90,7 +90,7 @@ namespace UnityEngine
                 Print("[scene] " + name);
                 scenes[name]();
             }
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects)
             {
                 if (o.shownActive.HasValue && o.shownActive != o.activeSelf)
                 {
@@ -109,7 +109,7 @@ namespace UnityEngine
         }
 
         // Finds a method by name, private, public or static, in the type or its bases.
-        internal static MethodInfo Find(Type type, string name)
+        private static MethodInfo Find(Type type, string name)
         {
             if (!methods.TryGetValue((type, name), out MethodInfo m))
             {
