@@ -57,7 +57,7 @@ public class DialogueManager : MonoBehaviour {
     public UnityStandardAssets.Characters.FirstPerson.FirstPersonController fpController;
 
     /// <summary>
-    /// Static, so any script can start a conversation. It stays set after it ends.
+    /// Static, so any script can start a conversation. It is cleared when it ends.
     /// </summary>
     static Conversation curConv;
     
@@ -82,9 +82,10 @@ public class DialogueManager : MonoBehaviour {
             string nextMessage= curConv.GetNextMessage();
             
             // An empty string marks the end, so the cursor is locked again for first-person
-            // control.
+            // control and the finished conversation is dropped.
             if (nextMessage == string.Empty)
             {
+                curConv = null;
                 if (fpController != null)
                 {
                     fpController.setLockCursor(true);

@@ -48,9 +48,9 @@ public class PhoneManager : MonoBehaviour {
 			// early because input is blocked.
 			showYourPhone = false;
 			ShowYourPhone ();
-			if (fpController != null) {
-				// Frees the cursor so the on-screen keypad can be clicked; CloseButton locks it
-				// again.
+			if (fpController != null && yourScreen.activeSelf) {
+				// Frees the cursor so the on-screen keypad can be clicked, once the phone shows;
+				// CloseButton locks it again.
 				fpController.setLockCursor(false);
 			}
 		}
@@ -295,10 +295,11 @@ public class PhoneManager : MonoBehaviour {
 			MessageBox.AddMessage ("<b>Tamika:</b> Suppose so. I've grades to do, so good luck!");
 			MessageBox.AddMessage ("<b>You:</b> Yeah, you too, with those grades. Bye.");
 		}
-		// Set after every call to this number, including the unanswered one, so Darron's number
-		// counts as learned even without hearing the clue.
-		GlobalVars.hasLearnedDarronNumber = true;
-		GlobalVars.hasCalledTamika = true;
+		// Set only once she has answered, so a call before her number is known changes nothing.
+		if (GlobalVars.hasLearnedTamikaNumber) {
+			GlobalVars.hasLearnedDarronNumber = true;
+			GlobalVars.hasCalledTamika = true;
+		}
 		mb.onFinish = delegate {
 			InputHandler.acceptingInput = false;
 			currentNumber = string.Empty;
@@ -364,9 +365,11 @@ public class PhoneManager : MonoBehaviour {
 			MessageBox.AddMessage ("<b>Darron:</b> You do that. I'm going back to bed.");
 			MessageBox.AddMessage ("<b>You:</b> Well goodnight, then.");
 		}
-		// Like the flags in Tamika's call, these are set even when nobody answered.
-		GlobalVars.hasLearnedOfBox = true;
-		GlobalVars.hasCalledDarron = true;
+		// Like the flags in Tamika's call, these are set only once he has answered.
+		if (GlobalVars.hasLearnedDarronNumber) {
+			GlobalVars.hasLearnedOfBox = true;
+			GlobalVars.hasCalledDarron = true;
+		}
 		mb.onFinish = delegate {
 			InputHandler.acceptingInput = false;
 			currentNumber = string.Empty;

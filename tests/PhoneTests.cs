@@ -57,7 +57,7 @@ public class PhoneTests : Play
     {
         Assert.Contains("Hmm, no answer.", Dial("8311433") + Through());
         Assert.Contains("Hmm, no answer.", Dial("16022140857") + Through());
-        Assert.True(GlobalVars.hasLearnedDarronNumber && GlobalVars.hasLearnedOfBox);
+        Assert.False(GlobalVars.hasLearnedDarronNumber || GlobalVars.hasLearnedOfBox);
     }
 
     [Fact]

@@ -168,7 +168,7 @@ public class RoomTests : Play
     }
 
     [Fact]
-    public void TheScrollingDialogueAddsALinePerSelectThenLocksTheCursor()
+    public void TheScrollingDialogueAddsALinePerSelectThenLocksTheCursorOnce()
     {
         ToRoom();
         Activate("YourPhone");
@@ -177,6 +177,8 @@ public class RoomTests : Play
         Assert.Contains("] One", first);
         Assert.Contains("] Two", Do("Select"));
         Assert.Contains("[cursor] locked", Do("Select"));
+        Do("Cancel");
+        Assert.DoesNotContain("[cursor] locked", Do("Select"));
     }
 
     [Fact]
