@@ -179,7 +179,6 @@ public class PhoneManager : MonoBehaviour {
 			return;
 		}
 		InputHandler.acceptingInput = false;
-		InputHandler.acceptingInput = false;
 		phoneRoot.SetActive (true);
 		yourScreen.SetActive (true);
 		currentNumber = string.Empty;
