@@ -73,10 +73,6 @@ namespace UnityStandardAssets.Characters.FirstPerson
             }
 
             RotateView();
-            if (!m_Jump)
-            {
-                m_Jump = false;
-            }
 
             if (!m_PreviouslyGrounded && m_CharacterController.isGrounded)
             {
@@ -158,8 +154,7 @@ namespace UnityStandardAssets.Characters.FirstPerson
 
         private void ProgressStepCycle(float speed)
         {
-            Vector3 velocity = m_CharacterController.velocity;
-            if (velocity.sqrMagnitude > 0 && (m_Input.x != 0 || m_Input.y != 0))
+            if (m_CharacterController.velocity.sqrMagnitude > 0 && (m_Input.x != 0 || m_Input.y != 0))
             {
                 m_StepCycle += (m_CharacterController.velocity.magnitude + (speed*(!m_IsWalking ? m_RunstepLenghten : 1f)))*Time.fixedDeltaTime;
             }
