@@ -49,8 +49,8 @@ public class MessageBox : MonoBehaviour
                     if (messages.Count == 0)
                     {
                         textTarget.transform.parent.parent.gameObject.SetActive(false);
-                        // Player control comes back only after the last line. It is blocked at 901
-                        // while any line is visible.
+                        // Player control comes back only after the last line. It is blocked while
+                        // any line is visible.
                         InputHandler.acceptingInput = true;
 
                         if (onFinish != null)
